@@ -9,8 +9,8 @@ using UnityEngine.SocialPlatforms;
 namespace UnityEngine {
 
 	public struct Vector3 {
-		public float x, y, z;
-		public Vector3(float x, float y, float z = 0) { this.x = x; this.y = y; this.z = z; }
+		public float x, y;
+		public Vector3(float x, float y) { this.x = x; this.y = y; }
 	}
 
 	public struct Quaternion { }
