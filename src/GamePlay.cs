@@ -39,22 +39,22 @@ public class GamePlay : MonoBehaviour {
 			if(str.Length == 3) {
 				digits[1].GetComponent<Renderer>().enabled = true;
 				digits[2].GetComponent<Renderer>().enabled = true;
-				// Digits are chars, so frame = character code + 1; for a score of 42, digits[0]
-				// gets '2'+1 = 51. digits[0] is always the ones place.
-				digits[0].SetFrame(str[2]+1);
-				digits[1].SetFrame(str[1]+1);
-				digits[2].SetFrame(str[0]+1);
+				// Digits are chars, so frame = character - '0'; for a score of 42, digits[0]
+				// gets frame 2. digits[0] is always the ones place.
+				digits[0].SetFrame(str[2]-'0');
+				digits[1].SetFrame(str[1]-'0');
+				digits[2].SetFrame(str[0]-'0');
 			}
 			if(str.Length == 2) {
 				digits[1].GetComponent<Renderer>().enabled = true;
 				digits[2].GetComponent<Renderer>().enabled = false;
-				digits[0].SetFrame(str[1]+1);
-				digits[1].SetFrame(str[0]+1);
+				digits[0].SetFrame(str[1]-'0');
+				digits[1].SetFrame(str[0]-'0');
 			}
 			if(str.Length == 1) {
 				digits[1].GetComponent<Renderer>().enabled = false;
 				digits[2].GetComponent<Renderer>().enabled = false;
-				digits[0].SetFrame(str[0]+1);
+				digits[0].SetFrame(str[0]-'0');
 			}
 
 			// Only a rise in score calls addAchivement; setting an equal or lower value does not.

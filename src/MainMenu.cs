@@ -73,14 +73,14 @@ public class MainMenu : MonoBehaviour {
 			Application.Quit ();
 		}
 		
-		if (Input.GetMouseButton (0)) {
+		if (state == 0 && Input.GetMouseButton (0)) {
 			RaycastHit hit;
 			Ray ray = cam.ScreenPointToRay (Input.mousePosition);
 			
-			// Runs on every frame the button is held while the ray hits any collider.
+			// Runs on the first frame the button is held while the ray hits any collider.
 			if (Physics.Raycast (ray, out hit)) {
 				ShowAdAndNextScene ();
-				// A nonzero state hides the title and buttons drawn in OnGUI.
+				// A nonzero state hides the title and buttons drawn in OnGUI and ends these taps.
 				state = 1;
 				anim.Play ();
 			}		

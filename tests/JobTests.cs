@@ -44,8 +44,8 @@ public class JobTests {
 
 	[Fact]
 	public void TapOnTheMenuShowsAnAdThenTheGame() {
-		var lines = Run("wait 0.02\ntap 500 300\nwait 1\nwait 1");
-		Assert.Equal(new[] { "ad shown", "level 1:  | ", "level 1:  | " }, lines[3..6]);
+		var lines = Run("wait 0.02\ntap 500 300\ntap 500 300\nwait 1\nwait 1");
+		Assert.Equal(new[] { "ad shown", "level 1:  | ", "level 1:  | ", "level 1:  | " }, lines[3..7]);
 		Assert.StartsWith("level 2:", lines.Last());
 		lines = Run("wait 0.02\ntap 100 700\nwait 2");
 		Assert.DoesNotContain("ad shown", lines);
@@ -78,19 +78,19 @@ public class JobTests {
 		var lines = Run(ToGame + "tap 100 450\nwait 6\ntap 900 450\nwait 4\ntap 900 450\nwait 8.5\ntap 100 450\ntap 100 450\nwait 6");
 		var screens = lines.Select((l, i) => (l, i)).Where(s => s.l.StartsWith("level")).ToArray();
 		int Ticks(int screen) { return lines[screens[screen - 1].i..screens[screen].i].Count(l => l == "sound tick"); }
-		Assert.Contains("Digit0:50", screens[5].l);
+		Assert.Contains("Digit0:1", screens[5].l);
 		Assert.Equal(5, lines[..screens[5].i].Count(l => l.StartsWith("Play Games: achievement CgkIvYzp474EEAI")));
-		Assert.Contains("Digit0:52", screens[9].l);
+		Assert.Contains("Digit0:3", screens[9].l);
 		Assert.True(Ticks(12) > Ticks(5));
 	}
 
 	[Fact]
 	public void AMissRestartsTheLevelWithTheScoreKept() {
 		var lines = Run(ToGame + "tap 100 450\nwait 10\nwait 4");
-		Assert.Matches(@"^level 2: Player0 Dead1 Miss2 Volcano\d Digit0:50 ", lines.First(l => l.Contains("Dead")));
+		Assert.Matches(@"^level 2: Player0 Dead1 Miss2 Volcano\d Digit0:1 ", lines.First(l => l.Contains("Dead")));
 		Assert.Contains("sound lostLife", lines);
 		Assert.Contains("Restarting", lines);
-		Assert.Matches(@"^level 2: Player1 Alien\d+ Miss2 .*Digit0:50", lines.Last());
+		Assert.Matches(@"^level 2: Player1 Alien\d+ Miss2 .*Digit0:1", lines.Last());
 	}
 
 	[Fact]
@@ -100,14 +100,14 @@ public class JobTests {
 		Assert.Contains("Play Games: score 0 to CgkIvYzp474EEAIQAQ", lines);
 		Assert.Equal(3, lines.Count(l => l == "Restarting"));
 		Assert.DoesNotContain("Miss", lines.Last());
-		Assert.Contains("Digit0:49", lines.Last());
+		Assert.Contains("Digit0:0", lines.Last());
 		Assert.Contains(Run(ToGame + "tap 890 200\nwait 40"), l => Regex.IsMatch(l, "^Play Games: score 0 to .*Ag$"));
 	}
 
 	[Fact]
 	public void GameBStartsAfreshAndBringsASecondAlien() {
 		var lines = Run(ToGame + "tap 100 450\nwait 10\nwait 4\ntap 890 200\nwait 0.1\ntap 100 450\nwait 9");
-		Assert.Matches(@"^level 2: Player1 (Volcano\d )?Digit0:49 ", lines.Last(l => l.StartsWith("level 2: Player1")));
+		Assert.Matches(@"^level 2: Player1 (Volcano\d )?Digit0:0 ", lines.Last(l => l.StartsWith("level 2: Player1")));
 		Assert.Equal(2, Regex.Matches(lines.Last(), @"Alien\d+").Count);
 	}
 
