@@ -135,10 +135,7 @@ namespace UnityEngine {
 	}
 
 	public class Renderer : Component { public bool enabled = true; }
-	public class Animation : Component {
-		public bool isPlaying;
-		public void Play() { isPlaying = true; }
-	}
+	public class Animation : Component { public void Play() { } }
 
 	/// <summary>Covers area, in screen pixels with the origin at the bottom left.</summary>
 	public class Collider : Component { public Rect area; }
