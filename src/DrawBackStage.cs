@@ -32,7 +32,7 @@ public class DrawBackStage : MonoBehaviour {
 	}
 
 	void Start () {
-		Debug.Log ((AspectR).ToString ());
+		Debug.Log (AspectR.ToString ());
 
 	}
 
@@ -73,9 +73,9 @@ public class DrawBackStage : MonoBehaviour {
 
 	void Update() {
 		// Integer division, so a 1005-pixel width gives 100.
-		btnWidth = (int) Screen.width / 10;
-		btnHeight = (int) Screen.height / 10;
-		AspectR = (Screen.width * 1f) / (Screen.height * 1f);
+		btnWidth = Screen.width / 10;
+		btnHeight = Screen.height / 10;
+		AspectR = (Screen.width * 1f) / Screen.height;
 	}
 
 
@@ -125,13 +125,13 @@ public class DrawBackStage : MonoBehaviour {
 
 		y = 0.2380597f * Screen.height;
 		if (GUI.Button (new Rect (x, y, h * AspectR, h), " ")) {
-			Game2ButtonPress();;
+			Game2ButtonPress();
 
 		}
 
 		y = 0.33432835f * Screen.height;
 		if (GUI.Button (new Rect (x, y, h * AspectR, h), " ")) {
-			TimeButtonPress();;
+			TimeButtonPress();
 
 		}
 
