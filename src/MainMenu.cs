@@ -112,23 +112,23 @@ public class MainMenu : MonoBehaviour {
 	
 	void OnGUI ()
 	{
-		if ((state == 0)) {
+		if (state == 0) {
 			GUI.skin = skin;
 
 
 			// The font size is 10% of screen height.
-			GUI.skin.label.fontSize = Mathf.FloorToInt (btnHeight * 1f);
+			GUI.skin.label.fontSize = Mathf.FloorToInt (btnHeight);
 			GUI.color = Color.black;
 			GUI.skin.label.alignment = TextAnchor.MiddleCenter;
-			String rusTitle;
+			String title;
 
 			if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian) {
-				rusTitle = "Космический Мост";
+				title = "Космический Мост";
 			} else {
-				rusTitle = "Space Bridge";
+				title = "Space Bridge";
 			}
 
-			GUI.Label (new Rect (0, btnHeight * 0.8f, Screen.width, btnHeight * 2.4f), rusTitle);
+			GUI.Label (new Rect (0, btnHeight * 0.8f, Screen.width, btnHeight * 2.4f), title);
 			GUI.color = Color.white;
 
 			if (GUI.Button (new Rect ((btnWidth * 3), (btnHeight * 7.5f), btnWidth * 2f, btnHeight * 3f), Achivement)) {
